@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Apex
+{
+    class ReplyKeys
+    {
+        internal static Dictionary<string, int> PrimaryKeys;
+        internal static Dictionary<string, int> SecondaryKeys;
+    }
+}
