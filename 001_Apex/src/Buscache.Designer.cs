@@ -248,7 +248,7 @@ namespace Apex
 
     public enum LedStatus
     {
-        Off = 0, On = 1, Blinking = 2, Beep = 4
+        Off = 0, On = 1, Blinking = 2, Beep = 4, Batt = 8
     }
 
     /// <summary>
