@@ -6,4 +6,6 @@ cd "$(dirname "$0")/.."
 dotnet build IpCamGrid.sln
 packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')"
 testhome="$(mktemp -d)"
+# ApplicationData, which Windows always has, is $HOME/.config under Mono
+mkdir -p "$testhome/.config"
 HOME="$testhome" MONO_IOMAP=all xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" tests/bin/Debug/net48/Tests.dll "$@"
