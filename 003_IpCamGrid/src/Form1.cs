@@ -14,6 +14,7 @@ namespace IpCamGrid
     {
         private bool eerstemaal;
         private static string backuppath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\BranovexGuiProjects\\IpCam";
+        internal static string configurationfile = System.IO.Path.Combine(backuppath, "cameralist.xml");
         private RegistationManager regcheck;
         private int cam_count = 0;
         private const int max_cameras = 32;
@@ -39,7 +40,7 @@ namespace IpCamGrid
 
         private void Readconfiguration()
         {
-            string backup_file = System.IO.Path.Combine(backuppath, "cameralist.xml");
+            string backup_file = configurationfile;
             XmlDocument backup_xml = new XmlDocument();
             if (System.IO.File.Exists(backup_file))
             {
@@ -178,13 +179,11 @@ namespace IpCamGrid
                 if (!System.IO.Directory.Exists(backuppath))
                 { System.IO.Directory.CreateDirectory(backuppath); }
                 
-                // The first-run file holds an empty cameras/camera element. On the next start that
-                // element is read as one camera with no attributes, and the attribute access on it
-                // throws.
+                // The first-run file holds only an empty cameras element, so the next start reads no
+                // camera.
                 backup_xml.AppendChild(backup_xml.CreateXmlDeclaration("1.0", "UTF-8", null));
                 
                 backup_xml.AppendChild(backup_xml.CreateElement("cameras"));
-                XmlNode newNode = backup_xml.DocumentElement.AppendChild(backup_xml.CreateElement("camera"));
                 backup_xml.Save(backup_file);
 
 
@@ -462,14 +461,15 @@ namespace IpCamGrid
         { 
           try
             {
-                // If registration fails, Close is called, but Load still goes on to connect the
-                // bus and start the streams.
+                // If registration fails, the form is closed without connecting the bus or starting
+                // the streams.
                 regcheck = new RegistationManager(Application.ProductName);
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
                 this.Close();
+                return;
             }
             StartBusClient();
             playAllcams();
