@@ -258,11 +258,11 @@ namespace Tests
                 Task connecting = Task.Run(() => client.Connect());
                 peer.Accept("LOGIN OK");
                 connecting.Wait();
-                peer.Send("LED 4 ON");
+                peer.Send("LED 4 LONG");
                 DateTime until = DateTime.Now.AddSeconds(10);
                 while (received == null && DateTime.Now < until)
                     Application.DoEvents();
-                Assert.Equal(new[] { "LED", "4", "ON" }, received);
+                Assert.Equal(new[] { "LED", "4", "LONG" }, received);
                 Assert.Equal(Thread.CurrentThread.ManagedThreadId, thread);
             }
         }
