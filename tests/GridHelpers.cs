@@ -70,6 +70,8 @@ namespace Tests
             connecting.Wait();
         }
 
+        public static readonly MouseEventArgs Press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+
         public const string Bus = "<busclient ip_address=\"127.0.0.1\" password=\"gridpass\" />";
     }
 }

@@ -136,16 +136,11 @@ namespace Tests
                     f.Close();
                 }))
                 {
-                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(players[1], new object[] { EventArgs.Empty });
+                    Grid.Call(players[1], "OnClick", EventArgs.Empty);
                 }
                 Assert.Equal(Grandstream, playing);
                 Assert.False(alone.IsPlaying);
             }
-        }
-
-        static void Mouse(Control control, string method)
-        {
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
         }
 
         [Fact]
@@ -156,9 +151,9 @@ namespace Tests
             {
                 Grid.Connect(form, peer);
                 Form1.ApexButton button = Grid.Buttons(form).Single();
-                Mouse(button, "OnMouseDown");
+                Grid.Call(button, "OnMouseDown", Grid.Press);
                 Assert.Equal("SIMULATEBUTTON 12 ON", peer.ReadLine());
-                Mouse(button, "OnMouseUp");
+                Grid.Call(button, "OnMouseUp", Grid.Press);
                 Assert.Equal("SIMULATEBUTTON 12 OFF", peer.ReadLine());
             }
         }
