@@ -55,15 +55,16 @@ namespace Tests
                 Assert.Equal(new[] { new Rectangle(Point.Empty, panel) }, Grid.Bounds(form));
                 Assert.Equal(FormBorderStyle.Sizable, form.FormBorderStyle);
             }
-            Grid.Configure(Enumerable.Range(1, 7).Select(i => Grid.Camera("RTSP-LINK", Link, "0")).ToArray());
+            Grid.Configure(Enumerable.Range(1, 10).Select(i => Grid.Camera("RTSP-LINK", Link, "0")).ToArray());
             using (Form1 form = new Form1())
             {
                 int w = Grid.Get<Panel>(form, "panelcameras").Width / 3, h = Convert.ToInt32(w / 1.78);
                 Rectangle[] bounds = Grid.Bounds(form);
-                Assert.Equal(7, bounds.Length);
+                Assert.Equal(10, bounds.Length);
                 Assert.Equal(new Rectangle(2 * w, 0, w, h), bounds[2]);
                 Assert.Equal(new Rectangle(0, h, w, h), bounds[3]);
                 Assert.Equal(new Rectangle(0, 2 * h, w, h), bounds[6]);
+                Assert.Equal(new Rectangle(0, 3 * h, w, h), bounds[9]);
             }
         }
 
@@ -114,6 +115,12 @@ namespace Tests
                     Assert.Contains("Cannot connect to the masterboard", message);
                 }
             }
+            Grid.Configure(Grid.Camera("RTSP-LINK", Link, "0"));
+            using (Form1 form = new Form1())
+            {
+                // no password is built into the program: it comes from the configuration
+                Assert.Equal("", Grid.Get<Apex.BusClient>(form, "busClient1").BusserverPassword);
+            }
         }
 
         [Fact]
@@ -140,6 +147,14 @@ namespace Tests
                 }
                 Assert.Equal(Grandstream, playing);
                 Assert.False(alone.IsPlaying);
+            }
+            // a camera whose stream cannot start does not keep the ones after it from playing
+            Grid.Configure(Grid.Camera("Unknown", "127.0.0.5", "0"), Grid.Camera("RTSP-LINK", Link, "0"));
+            using (Dialogs.WhenMessage(text => { }))
+            using (Form1 form = new Form1())
+            {
+                Grid.Call(form, "buttonPlay_Click", form, EventArgs.Empty);
+                Assert.Equal(new[] { false, true }, Grid.Players(form).Select(p => p.IsPlaying));
             }
         }
 
@@ -206,7 +221,9 @@ namespace Tests
         {
             using (Form1 form = FourCameras("<formcamerasetting fullscreen=\"False\" sizable=\"True\" />"))
             {
+                StreamPlayerControl[] old = Grid.Players(form);
                 form.Size = new Size(form.Width + 300, form.Height + 200);
+                Assert.All(old, p => Assert.True(p.IsDisposed));
                 Size panel = Grid.Get<Panel>(form, "panelcameras").Size;
                 Assert.True(panel.Width > 856 + 200, "the panel did not grow with the window");
                 Assert.Equal(new Rectangle(panel.Width / 2, panel.Height / 2, panel.Width / 2, panel.Height / 2), Grid.Bounds(form)[3]);

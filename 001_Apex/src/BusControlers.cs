@@ -793,9 +793,7 @@ namespace Apex
                     level = value;
                     foreach (ILEDOut c in ctrls)
                     {
-                        // Controls are never sent the Batt flag by this setter. AddControl below
-                        // passes the level unmasked, so a newly added control can see Batt until
-                        // the next change.
+                        // Controls are never sent the Batt flag, here nor in AddControl below.
                         c.SetState (level & ~Buscache.LedStatus.Batt); //isBatt is controler only
                     }
                 }
@@ -810,8 +808,7 @@ namespace Apex
                 if (!ctrls.Contains(c))
                 {
                     ctrls.Add(c);
-                    // This sends the stored level as is, Batt flag included.
-                    c.SetState(level);
+                    c.SetState(level & ~Buscache.LedStatus.Batt); //isBatt is controler only
                 }
             }
 

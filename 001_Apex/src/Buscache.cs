@@ -120,8 +120,11 @@ namespace Apex
             get { return busclient; }
             set
             {
-                // The field is set before the null check, so assigning null drops the link and
-                // shows a message box, which blocks the calling thread until closed.
+                // The old client's handler is removed first, so only the new client feeds this
+                // cache. The field is set before the null check, so assigning null drops the link
+                // and shows a message box, which blocks the calling thread until closed.
+                if (busclient != null)
+                    busclient.ReceiveEvent -= new BusClient.ReceiveEventHandler(busclient_ReceiveEvent);
                 busclient = value;
                 if (value == null)
                 {

@@ -81,8 +81,8 @@ namespace Apex
     }
 
     /// <summary>
-    /// LED controls receive the status with the Batt flag removed on changes, but unmasked when
-    /// they are first registered.
+    /// LED controls receive the status with the Batt flag removed, on changes and when they are
+    /// first registered.
     /// </summary>
     public interface ILEDOut
     {

@@ -49,6 +49,7 @@ namespace IpCamGrid
             this.panelcameras.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
+            this.panelcameras.AutoScroll = true;
             this.panelcameras.BackColor = System.Drawing.Color.Black;
             this.panelcameras.Location = new System.Drawing.Point(0, 0);
             this.panelcameras.Name = "panelcameras";
@@ -58,7 +59,7 @@ namespace IpCamGrid
             // busClient1
             // 
             this.busClient1.Autoreconnect = true;
-            this.busClient1.BusserverPassword = "BUS_PASSWORD";
+            this.busClient1.BusserverPassword = "";
             this.busClient1.ExtraInitBusCommands = new string[0];
             this.busClient1.LocalServer = false;
             this.busClient1.NumberofAllegrettostoPoll = 0;

@@ -46,14 +46,15 @@ namespace IpCamGrid
             {
                 backup_xml.Load(backup_file);
                 XmlNodeList camNodes = backup_xml.DocumentElement.SelectNodes("//cameras/camera");
-                // cam_count takes the node count without any upper limit. More than max_cameras
-                // (32) nodes makes cam_rtsp_list[i] throw an index error, and the constructor
-                // fails.
-                cam_count = camNodes.Count;
+                // cam_rtsp_list has room for max_cameras (32) entries; the camera nodes after
+                // those are not read.
+                cam_count = Math.Min(camNodes.Count, max_cameras);
                 Console.WriteLine("het aantal cameras is " + cam_count.ToString());
                 int i = 0;
                 foreach (XmlNode node in camNodes)
                 {
+                    if (i == cam_count)
+                    { break; }
                     Console.WriteLine(node.Name);
                     Console.WriteLine(node.Attributes["cameranumber"].Value.ToString());
                     string camera_brand = node.Attributes["Brand"].Value.ToString();
@@ -105,12 +106,14 @@ namespace IpCamGrid
                 }
 
                 XmlNodeList buttonNodes = backup_xml.DocumentElement.SelectNodes("//buttoncontrol");
-                // buttonitem_list has room for max_buttons (5) entries. A sixth buttoncontrol node
-                // throws an index error during load.
-                button_count = buttonNodes.Count;
+                // buttonitem_list has room for max_buttons (5) entries; the buttoncontrol nodes
+                // after those are not read.
+                button_count = Math.Min(buttonNodes.Count, max_buttons);
                 i = 0;
                 foreach (XmlNode node in buttonNodes)
                 {
+                    if (i == button_count)
+                    { break; }
                     Console.WriteLine(node.Name);
                     buttonitem_list[i].Adres = node.Attributes["input_address"].Value.ToString();
                     buttonitem_list[i].Name = node.Attributes["name"].Value.ToString();
@@ -131,12 +134,14 @@ namespace IpCamGrid
                 }
 
                 XmlNodeList popupNodes = backup_xml.DocumentElement.SelectNodes("//popupcontrol");
-                // popup_list has room for max_popups (10) entries. More popupcontrol nodes throw
-                // an index error.
-                popup_count = popupNodes.Count;
+                // popup_list has room for max_popups (10) entries; the popupcontrol nodes after
+                // those are not read.
+                popup_count = Math.Min(popupNodes.Count, max_popups);
                 i = 0;
                 foreach (XmlNode node in popupNodes)
                 {
+                    if (i == popup_count)
+                    { break; }
                     Console.WriteLine(node.Name);
                     popup_list[i].Adres = node.Attributes["address"].Value.ToString();
                     popup_list[i].Name = node.Attributes["name"].Value.ToString();
@@ -275,9 +280,8 @@ namespace IpCamGrid
                     height = System.Convert.ToInt32((width) / 1.78);
 
 
-                    // Rows hold three players each, and everything from index 6 upward lands on
-                    // the third row with left (i - 6) * width. With ten or more cameras, players
-                    // run past the right edge of the panel.
+                    // Rows hold three players each; from index 6 on, player i goes to row i / 3
+                    // and column i % 3, and the panel scrolls to the rows below its edge.
                     if (i < 3)
                     {
                         current_top = 0;
@@ -291,8 +295,8 @@ namespace IpCamGrid
                     }
                     else
                     {
-                        current_top = (height * 2);
-                        current_left = ((i - 6) * width);
+                        current_top = (height * (i / 3));
+                        current_left = ((i % 3) * width);
                     }
                 }
 
@@ -412,9 +416,9 @@ namespace IpCamGrid
                 foreach (StreamPlayerControl scontrol in this.panelcameras.Controls.OfType<StreamPlayerControl>())
                 {
                     scontrol.Visible = true;
-                    // A single failing stream ends the loop through the outer catch, so the
-                    // players after it are not started.
-                    scontrol.StartPlay(new Uri(scontrol.Tag.ToString())); }
+                    // A stream that fails to start is reported, and the players after it still start.
+                    try { scontrol.StartPlay(new Uri(scontrol.Tag.ToString())); }
+                    catch (Exception ex) { Console.WriteLine("cannot play " + scontrol.Name + ": " + ex.Message); } }
                 
             }
             catch (Exception) { }
@@ -439,13 +443,15 @@ namespace IpCamGrid
         private void Form1_Resize(object sender, EventArgs e)
         {
             // Layout is rebuilt only in sizable mode, the string "True". Every Resize event stops
-            // all streams, throws away the players, recreates them and restarts playback.
+            // all streams, disposes the players, recreates them and restarts playback.
             if (this.formcamerasetting_sizable == "True")
             {
                 try
                 {
                     stopAllCams();
-                    // Clearing removes the players without disposing them.
+                    // The old players are disposed, which also takes them off the panel.
+                    foreach (StreamPlayerControl scontrol in panelcameras.Controls.OfType<StreamPlayerControl>().ToArray())
+                    { scontrol.Dispose(); }
                     panelcameras.Controls.Clear();
                     CreateStreamPlayers(this.cam_count, formcamerasetting_sizable);
                     this.Refresh();
@@ -498,13 +504,17 @@ namespace IpCamGrid
             foreach (ApexButton scontrol in this.panelbuttons.Controls.OfType<ApexButton>())
             {
                 // Only buttons configured with feedback "On" react, and matching is by the same
-                // address the button sends. Icons are reloaded from disk on every LED change.
+                // address the button sends. Icons are reloaded from disk on every LED change,
+                // and the image they replace is disposed.
                 if ((scontrol.Feedback == "On") && (System.Convert.ToInt32(scontrol.Tag) == ledaddress))
                 {
+                    Image oldimage = scontrol.BackgroundImage;
                     if (ledstatus == "On")
                         { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOnName.ToString()); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
                     else
                         { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOffName.ToString()); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
+                    if (oldimage != null)
+                    { oldimage.Dispose(); }
 
                 }
             }

@@ -83,7 +83,7 @@ namespace IpCamGrid
 			this.numericUpDownPort.Location = new global::System.Drawing.Point(98, 74);
 			this.numericUpDownPort.Maximum = new decimal(new int[]
 			{
-				65000,
+				65535,
 				0,
 				0,
 				0

@@ -23,13 +23,13 @@ public partial class FormRTSPWizard : Form
 			string text2 = "";
 			if (withpassword)
 			{
-				// The user and password go into the link exactly as typed.
+				// The user and password are escaped, so characters such as '@' or ':' stay theirs.
 				text2 = string.Concat(new string[]
 				{
 					"rtsp://",
-					this.textBoxUser.Text,
+					Uri.EscapeDataString(this.textBoxUser.Text),
 					":",
-					this.textBoxPassword.Text,
+					Uri.EscapeDataString(this.textBoxPassword.Text),
 					"@",
 					this.textBoxIPaddress.Text
 				});
