@@ -6,7 +6,7 @@ cd "$(dirname "$0")/.."
 config="$HOME/BranovexGuiProjects/IpCam"
 if [ ! -f "$config/cameralist.xml" ]; then
     mkdir -p "$config"
-    cp 003_IpCamGrid/cameralist.xml "$config/"
+    cp IpCamGrid/cameralist.xml "$config/"
 fi
 # ApplicationData, where the licence check keeps its file, is $HOME/.config under Mono
 mkdir -p "$HOME/.config"
@@ -15,7 +15,7 @@ server=$!
 trap 'kill $server' EXIT
 export MONO_IOMAP=all
 if [ -n "${DISPLAY:-}" ]; then
-    mono 003_IpCamGrid/bin/Debug/net48/IpCamGrid.exe
+    mono IpCamGrid/bin/Debug/net48/IpCamGrid.exe
 else
-    xvfb-run -a mono 003_IpCamGrid/bin/Debug/net48/IpCamGrid.exe
+    xvfb-run -a mono IpCamGrid/bin/Debug/net48/IpCamGrid.exe
 fi
