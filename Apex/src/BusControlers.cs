@@ -11,7 +11,7 @@ namespace Apex
         /// </summary>
         public DigitalInputs()
         {
-            Info = new DigitalInputItem[1000];
+            Info = new DigitalInputItem[Buscache.Maximum.DigitalInputs];
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace Apex
         /// </summary>
         public DigitalOutputs()
         {
-            Info = new DigitalOutputItem[1000];
+            Info = new DigitalOutputItem[Buscache.Maximum.DigitalOutputs];
         }
 
         /// <summary>
@@ -249,7 +249,7 @@ namespace Apex
         {
             // This table holds only 40 slots, far fewer than the digital tables, so analog input
             // addresses must lie in 0..39.
-            Info = new AnalogInputItem[40];
+            Info = new AnalogInputItem[Buscache.Maximum.AnalogInputs];
         }
 
         /// <summary>
@@ -362,7 +362,7 @@ namespace Apex
         /// </summary>
         public AnalogOutputs()
         {
-            Info = new AnalogOutputItem[1000];
+            Info = new AnalogOutputItem[Buscache.Maximum.AnalogOutputs];
         }
 
 
@@ -530,7 +530,7 @@ namespace Apex
         public TemperatureZones()
         {
             // Zone addresses must lie in 0..49.
-            Info = new TemperatureZoneItem[50];
+            Info = new TemperatureZoneItem[Buscache.Maximum.TemperatureZones];
         }
 
         /// <summary>
@@ -721,7 +721,7 @@ namespace Apex
         public LEDOutputs()
         {
             // LED addresses must lie in 0..999.
-            Info = new LedItem[1000];
+            Info = new LedItem[Buscache.Maximum.Leds];
         }
 
         /// <summary>
@@ -833,7 +833,7 @@ namespace Apex
         public AudioSystems()
         {
             // At most 8 amplifiers are held, so SystemAdr must lie in 0..7.
-            Info = new AudioSystemItem[8];
+            Info = new AudioSystemItem[Buscache.Maximum.Audiosystems];
         }
 
         /// <summary>
