@@ -19,99 +19,91 @@ public partial class FormRTSPWizard : Form
 		{
 			// Brands are matched by exact text. A name typed into the combo that matches no case
 			// gets no path, only the scheme, host and port.
-			string text = this.comboBoxBrand.Text;
-			string text2 = "";
+			string brand = this.comboBoxBrand.Text;
+			string link = "";
 			if (withpassword)
 			{
 				// The user and password are escaped, so characters such as '@' or ':' stay theirs.
-				text2 = string.Concat(new string[]
-				{
-					"rtsp://",
-					Uri.EscapeDataString(this.textBoxUser.Text),
-					":",
-					Uri.EscapeDataString(this.textBoxPassword.Text),
-					"@",
-					this.textBoxIPaddress.Text
-				});
+				link = "rtsp://" + Uri.EscapeDataString(this.textBoxUser.Text) + ":" + Uri.EscapeDataString(this.textBoxPassword.Text) + "@" + this.textBoxIPaddress.Text;
 			}
 			else
 			{
-				text2 = "rtsp://" + this.textBoxIPaddress.Text;
+				link = "rtsp://" + this.textBoxIPaddress.Text;
 			}
 			// The port is added only while its box is visible. AvailableSettings makes it visible
 			// on every brand change, so a link always carries an explicit port.
 			if (this.numericUpDownPort.Visible)
 			{
-				text2 = text2 + ":" + this.numericUpDownPort.Value.ToString();
+				link = link + ":" + this.numericUpDownPort.Value.ToString();
 			}
-			if (text == "Grandstream" || text == "Grandstream-3672FHD")
+			if (brand == "Grandstream" || brand == "Grandstream-3672FHD")
 			{
-				text2 = text2 + "/goform/stream?cmd=get&channel=" + this.numericUpDownCameraNumber.Value.ToString();
+				link = link + "/goform/stream?cmd=get&channel=" + this.numericUpDownCameraNumber.Value.ToString();
 			}
-			if (text == "Grandstream-GDS3710")
+			if (brand == "Grandstream-GDS3710")
 			{
-				text2 = text2 + "/" + this.numericUpDownCameraNumber.Value.ToString();
+				link = link + "/" + this.numericUpDownCameraNumber.Value.ToString();
 			}
-			if (text == "Grandstream-GVR3550")
+			if (brand == "Grandstream-GVR3550")
 			{
-				text2 = text2 + "/monitor/" + this.numericUpDownCameraNumber.Value.ToString();
+				link = link + "/monitor/" + this.numericUpDownCameraNumber.Value.ToString();
 			}
-			if (text == "HIKVision-NVR" || text == "Hikvision" || text == "HIKVision-2T65G1")
+			if (brand == "HIKVision-NVR" || brand == "Hikvision" || brand == "HIKVision-2T65G1")
 			{
 				string channel = this.comboBoxHikVision.Text;
 				// Hikvision list items start with a three-digit stream id, so only those digits
 				// are kept. For example, "201   Channel 2 - Main stream" gives
 				// "/Streaming/channels/201". Text shorter than three characters is used whole.
-				text2 = text2 + "/Streaming/channels/" + (channel.Length >= 3 ? channel.Substring(0, 3) : channel);
+				link = link + "/Streaming/channels/" + (channel.Length >= 3 ? channel.Substring(0, 3) : channel);
 			}
-			if (text == "Mobotix" || text == "Mobotix-T24" || text == "Mobotix-T26")
+			if (brand == "Mobotix" || brand == "Mobotix-T24" || brand == "Mobotix-T26")
 			{
-				text2 = text2 + "/stream" + this.numericUpDownCameraNumber.Value.ToString() + "/mobotix.mjpeg";
+				link = link + "/stream" + this.numericUpDownCameraNumber.Value.ToString() + "/mobotix.mjpeg";
 			}
 			// Any Foscam name other than Foscam-Mainstream falls through to the substream path.
 			// Axis and Dahua follow the same rule.
-			if (text.Contains("Foscam"))
+			if (brand.Contains("Foscam"))
 			{
-				if (text == "Foscam-Mainstream")
+				if (brand == "Foscam-Mainstream")
 				{
-					text2 += "/videoMain";
+					link += "/videoMain";
 				}
 				else
 				{
-					text2 += "/videoSub";
+					link += "/videoSub";
 				}
 			}
-			if (text.Contains("Axis"))
+			if (brand.Contains("Axis"))
 			{
-				if (text == "Axis-Mainstream")
+				if (brand == "Axis-Mainstream")
 				{
-					text2 += "/axis-media/media.amp";
+					link += "/axis-media/media.amp";
 				}
 				else
 				{
-					text2 += "/axis-media/media.amp?videocodec=h264&resolution=640x480";
+					link += "/axis-media/media.amp?videocodec=h264&resolution=640x480";
 				}
 			}
-			if (text.Contains("Dahua"))
+			if (brand.Contains("Dahua"))
 			{
-				if (text == "Dahua-Mainstream")
+				if (brand == "Dahua-Mainstream")
 				{
-					text2 = text2 + "/cam/realmonitor?channel=" + this.numericUpDownCameraNumber.Value.ToString() + "&subtype=0";
+					link = link + "/cam/realmonitor?channel=" + this.numericUpDownCameraNumber.Value.ToString() + "&subtype=0";
 				}
 				else
 				{
-					text2 = text2 + "/cam/realmonitor?channel=" + this.numericUpDownCameraNumber.Value.ToString() + "&subtype=1";
+					link = link + "/cam/realmonitor?channel=" + this.numericUpDownCameraNumber.Value.ToString() + "&subtype=1";
 				}
 			}
-			if (text == "Doorbird")
+			if (brand == "Doorbird")
 			{
-				text2 += "/mpeg/media.amp";
+				link += "/mpeg/media.amp";
 			}
-			if (text == "CustomRTSP-LINK")
+			if (brand == "CustomRTSP-LINK")
 			{
-				text2 = text2 + "/Streaming/channels/" + this.numericUpDownCameraNumber.Value.ToString();
+				link = link + "/Streaming/channels/" + this.numericUpDownCameraNumber.Value.ToString();
 			}
-			return text2;
+			return link;
 		}
 
 		private void AvailableSettings(string camerabrand)
@@ -196,7 +188,7 @@ public partial class FormRTSPWizard : Form
 			this.textBoxPassword.PasswordChar = '*';
 		}
 
-		private void textBoxIPaddress_Validating(object sender, global::System.ComponentModel.CancelEventArgs e)
+		private void textBoxIPaddress_Validating(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (!this.fs.IsValidIPAddress(this.textBoxIPaddress.Text))
 			{
