@@ -56,37 +56,37 @@ namespace IpCamGrid
                     if (i == cam_count)
                     { break; }
                     Console.WriteLine(node.Name);
-                    Console.WriteLine(node.Attributes["cameranumber"].Value.ToString());
-                    string camera_brand = node.Attributes["Brand"].Value.ToString();
-                    string cur_ip = node.Attributes["url_local"].Value.ToString().Replace("rtsp://", "");
+                    Console.WriteLine(node.Attributes["cameranumber"].Value);
+                    string camera_brand = node.Attributes["Brand"].Value;
+                    string cur_ip = node.Attributes["url_local"].Value.Replace("rtsp://", "");
                     string cur_rtsp = "";
                     if (camera_brand == "Grandstream" || camera_brand == "Grandstream-3672FHD")
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/goform/stream?cmd=get&channel=" + node.Attributes["cameranumber"].Value.ToString();
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/goform/stream?cmd=get&channel=" + node.Attributes["cameranumber"].Value;
                     }
                     if (camera_brand == "Grandstream-GDS3710" )
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/" + node.Attributes["cameranumber"].Value.ToString() ; 
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/" + node.Attributes["cameranumber"].Value ; 
                     }
                     if (camera_brand == "Grandstream-GVR3550")
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/monitor/" + node.Attributes["cameranumber"].Value.ToString();
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/monitor/" + node.Attributes["cameranumber"].Value;
                     }
                     if (camera_brand == "HIKVision-NVR" || camera_brand == "Hikvision" || camera_brand == "HIKVision-2T65G1")
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/Streaming/channels/" + node.Attributes["cameranumber"].Value.ToString();
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/Streaming/channels/" + node.Attributes["cameranumber"].Value;
                     }
                     if (camera_brand == "Mobotix" || camera_brand == "Mobotix-T24" || camera_brand == "Mobotix-T26")
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/stream" + node.Attributes["cameranumber"].Value.ToString() + "/mobotix.mjpeg" ;
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/stream" + node.Attributes["cameranumber"].Value + "/mobotix.mjpeg" ;
                     }
                     if (camera_brand == "Doorbird")
                     {
-                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value.ToString() + ":" + node.Attributes["password"].Value.ToString() + "@" + cur_ip + ":" + node.Attributes["port"].Value.ToString() + "/mpeg/media.amp" ;
+                        cur_rtsp = "rtsp://" + node.Attributes["user"].Value + ":" + node.Attributes["password"].Value + "@" + cur_ip + ":" + node.Attributes["port"].Value + "/mpeg/media.amp" ;
                     }
                     if (camera_brand == "RTSP-LINK" )
                     {
-                        cur_rtsp = node.Attributes["url_local"].Value.ToString() ;
+                        cur_rtsp = node.Attributes["url_local"].Value ;
                     }
                     // An unknown Brand leaves an empty address. The camera still gets a slot and a
                     // player, but its stream cannot start.
@@ -101,8 +101,8 @@ namespace IpCamGrid
                 {
                     //lees de busclientconnection saved locations in the xml file
                     Console.WriteLine(node.Name);
-                    busClient1.Remotehost = node.Attributes["ip_address"].Value.ToString();
-                    busClient1.BusserverPassword = node.Attributes["password"].Value.ToString();
+                    busClient1.Remotehost = node.Attributes["ip_address"].Value;
+                    busClient1.BusserverPassword = node.Attributes["password"].Value;
                 }
 
                 XmlNodeList buttonNodes = backup_xml.DocumentElement.SelectNodes("//buttoncontrol");
@@ -115,19 +115,19 @@ namespace IpCamGrid
                     if (i == button_count)
                     { break; }
                     Console.WriteLine(node.Name);
-                    buttonitem_list[i].Adres = node.Attributes["input_address"].Value.ToString();
-                    buttonitem_list[i].Name = node.Attributes["name"].Value.ToString();
-                    buttonitem_list[i].Soort = node.Attributes["soort"].Value.ToString();
+                    buttonitem_list[i].Adres = node.Attributes["input_address"].Value;
+                    buttonitem_list[i].Name = node.Attributes["name"].Value;
+                    buttonitem_list[i].Soort = node.Attributes["soort"].Value;
                     // Optional attributes: a missing one makes Attributes[...] return null, and
                     // .Value then throws. The catch supplies "none" for images and "Off" for
                     // feedback.
-                    try { buttonitem_list[i].Image = node.Attributes["image"].Value.ToString(); }
+                    try { buttonitem_list[i].Image = node.Attributes["image"].Value; }
                     catch (Exception) { buttonitem_list[i].Image = "none"; }
-                    try { buttonitem_list[i].ImageOn = node.Attributes["imageOn"].Value.ToString(); }
+                    try { buttonitem_list[i].ImageOn = node.Attributes["imageOn"].Value; }
                     catch (Exception) { buttonitem_list[i].ImageOn = "none"; }
-                    try { buttonitem_list[i].ImageOff = node.Attributes["imageOff"].Value.ToString(); }
+                    try { buttonitem_list[i].ImageOff = node.Attributes["imageOff"].Value; }
                     catch (Exception) { buttonitem_list[i].ImageOff = "none"; }
-                    try { buttonitem_list[i].Feedback = node.Attributes["feedback"].Value.ToString(); }
+                    try { buttonitem_list[i].Feedback = node.Attributes["feedback"].Value; }
                     catch (Exception) { buttonitem_list[i].Feedback = "Off"; }
 
                     i++;
@@ -143,9 +143,9 @@ namespace IpCamGrid
                     if (i == popup_count)
                     { break; }
                     Console.WriteLine(node.Name);
-                    popup_list[i].Adres = node.Attributes["address"].Value.ToString();
-                    popup_list[i].Name = node.Attributes["name"].Value.ToString();
-                    popup_list[i].Soort = node.Attributes["soort"].Value.ToString();
+                    popup_list[i].Adres = node.Attributes["address"].Value;
+                    popup_list[i].Name = node.Attributes["name"].Value;
+                    popup_list[i].Soort = node.Attributes["soort"].Value;
                     
                     i++;
                 }
@@ -157,19 +157,19 @@ namespace IpCamGrid
                     Console.WriteLine(node.Name);
                     // The form setting values are compared case-sensitively with "True" and
                     // "False". If several nodes exist, the last node read wins.
-                    formcamerasetting_fullscreen = node.Attributes["fullscreen"].Value.ToString();
-                    formcamerasetting_sizable = node.Attributes["sizable"].Value.ToString();
+                    formcamerasetting_fullscreen = node.Attributes["fullscreen"].Value;
+                    formcamerasetting_sizable = node.Attributes["sizable"].Value;
                   
                 }
 
                 foreach (XmlNode node in backup_xml.DocumentElement.SelectNodes("//formbrowsersetting"))
                 {
                     Console.WriteLine(node.Name);
-                    formbrowsersetting_fullscreen = node.Attributes["fullscreen"].Value.ToString();
-                    formbrowsersetting_sizable = node.Attributes["sizable"].Value.ToString();
-                    formbrowsersetting_webpageurl = node.Attributes["webpageurl"].Value.ToString();
-                    formbrowsersetting_width = node.Attributes["width"].Value.ToString();
-                    formbrowsersetting_height = node.Attributes["height"].Value.ToString();
+                    formbrowsersetting_fullscreen = node.Attributes["fullscreen"].Value;
+                    formbrowsersetting_sizable = node.Attributes["sizable"].Value;
+                    formbrowsersetting_webpageurl = node.Attributes["webpageurl"].Value;
+                    formbrowsersetting_width = node.Attributes["width"].Value;
+                    formbrowsersetting_height = node.Attributes["height"].Value;
 
                 }
 
@@ -213,29 +213,23 @@ namespace IpCamGrid
 
         private void CreateStreamPlayers(int quantity, string sizable)
         {
-            int top_position=100;
-            int left_position=100;
+            int area_width=100;
+            int area_height=100;
             int left_start = 0;
             int width = 0;
             int height = 0;
-            // Placeholder size from the starting value 100: width 100/3 = 33 by integer division,
-            // height 33/1.78 ≈ 18. Both are overwritten inside the loop for every layout branch,
-            // so these values are never used for a player.
-            width = System.Convert.ToInt32((top_position - left_start) / 3);
-            height = System.Convert.ToInt32((width) / 1.78);
-            // The names are swapped: top_position holds a width and left_position holds a height.
             // When sizable is exactly "False" the grid fills the whole primary monitor; any other
             // value, including the lower-case default "true", sizes it to panelcameras.
             if (sizable == "False")
             {
                 //kijk wat de resolutie is van de primary scherm
-                top_position = SystemInformation.PrimaryMonitorSize.Width;
-                left_position  = SystemInformation.PrimaryMonitorSize.Height;
+                area_width = SystemInformation.PrimaryMonitorSize.Width;
+                area_height  = SystemInformation.PrimaryMonitorSize.Height;
             }
             else
             {
-                top_position = this.panelcameras.Width;
-                left_position = this.panelcameras.Height;
+                area_width = this.panelcameras.Width;
+                area_height = this.panelcameras.Height;
             }
 
             StreamPlayerControl[] streamPlayerControl = new StreamPlayerControl[quantity];
@@ -245,8 +239,8 @@ namespace IpCamGrid
                 int current_top = 0;
                 if (quantity == 1)
                 {
-                    width = System.Convert.ToInt32(top_position - left_start);
-                    height = left_position;
+                    width = area_width - left_start;
+                    height = area_height;
                     current_top = 0;
                     current_left = (i * width);
 
@@ -255,8 +249,8 @@ namespace IpCamGrid
                 {
                     // With two to four cameras the layout is a 2x2 grid, each cell half the area's
                     // width and half its height. For example, 856x549 gives cells of 428x274.
-                    width = System.Convert.ToInt32(((top_position - left_start) / 2));
-                    height = System.Convert.ToInt32((left_position) / 2);
+                    width = (area_width - left_start) / 2;
+                    height = area_height / 2;
 
 
                     if (i < 2)
@@ -276,7 +270,7 @@ namespace IpCamGrid
                     // With five or more cameras the grid is three columns wide and the height
                     // keeps a 16:9 aspect ratio instead of filling the panel. For example, a
                     // 1920-wide screen gives width 640 and height 640/1.78 ≈ 359.
-                    width = System.Convert.ToInt32(((top_position - left_start) / 3));
+                    width = (area_width - left_start) / 3;
                     height = System.Convert.ToInt32((width) / 1.78);
 
 
@@ -355,7 +349,7 @@ namespace IpCamGrid
                 // drawn over the button.
                 int label_top = current_top + height - 14;
                 int label_left = (this.panelbuttons.Width - width) / 2;
-                string filepath = imagepath + buttonitem_list[i].Image.ToString();
+                string filepath = imagepath + buttonitem_list[i].Image;
                 
                 apexButtons[i] = new ApexButton();
                 apexButtons[i].Text = "";
@@ -510,9 +504,9 @@ namespace IpCamGrid
                 {
                     Image oldimage = scontrol.BackgroundImage;
                     if (ledstatus == "On")
-                        { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOnName.ToString()); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
+                        { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOnName); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
                     else
-                        { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOffName.ToString()); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
+                        { try { scontrol.BackgroundImage = Image.FromFile(imagepath + scontrol.ImageOffName); } catch (Exception) { scontrol.BackgroundImage = imageList1.Images[4]; }; }
                     if (oldimage != null)
                     { oldimage.Dispose(); }
 
