@@ -213,8 +213,8 @@ namespace IpCamGrid
 
         private void CreateStreamPlayers(int quantity, string sizable)
         {
-            int area_width=100;
-            int area_height=100;
+            int area_width;
+            int area_height;
             int left_start = 0;
             int width = 0;
             int height = 0;
